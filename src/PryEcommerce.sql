@@ -11,4 +11,4 @@ INSERT INTO Categories VALUES( 1, 0, 'Books' ), ( 2, 0, 'Toys' ), ( 3, 1, 'Tales
 INSERT INTO Products VALUES( 1, 1, 'Atlas', 'Maps of the world', 'UK', 'BK-1', 24.90, 12 ),
 	( 2, 3, 'Night Owl', 'Owls at night', 'ES', 'BK-2', 9.50, 4 ),
 	( 3, 2, 'Wooden Owl', 'A carved toy', 'ES', 'TY-3', 15.00, 3 ),
-	( 4, 2, 'Globe', 'A world puzzle', 'DE', 'TY-4', 30.00, 10 );
+	( 4, 2, 'Globe', 'A "world" puzzle', 'DE', 'TY-4', 30.00, 10 );

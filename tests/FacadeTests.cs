@@ -178,6 +178,7 @@ namespace PryEcommerce.Tests
 			Assert.Empty( Ids( catalog.GetSearchItems( SearchTypeEnum.OriginNumber, "E" ) ) );
 			Assert.Equal( new[] { 4 }, Ids( catalog.GetSearchItems( SearchTypeEnum.IdReference, "TY-4" ) ) );
 			Assert.Equal( new[] { 1, 4 }, Ids( catalog.GetSearchItems( SearchTypeEnum.Subject, "world" ) ) );
+			Assert.Single( Ids( catalog.GetSearchItems( SearchTypeEnum.Subject, "\"w" ) ) );
 			Assert.Equal( new[] { 2, 3 }, Ids( catalog.GetSearchItems( SearchTypeEnum.SubjectName, "Owl" ) ) );
 			Assert.Throws<ApplicationException>( () => catalog.GetSearchItems( SearchTypeEnum.Subject, "" ) );
 		}

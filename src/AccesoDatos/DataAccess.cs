@@ -22,7 +22,7 @@ namespace PryEcommerce.AccesoDatos
 			connection.Dispose();
 		}
 
-		// fills the DataSet's first table; the values are @p0, @p1, ...
+		// fills the first table; values are @p0, @p1, ...
 		protected T Fill<T>( T data, string sql, params object[] values ) where T : DataSet
 		{
 			SqliteCommand command = new SqliteCommand( sql, connection );

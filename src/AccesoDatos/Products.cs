@@ -4,9 +4,10 @@ namespace PryEcommerce.AccesoDatos
 {
 	public class Products : DataAccess
 	{
+		// quotes come doubled
 		ProductData Select( string where, params object[] values )
 		{
-			return Fill( new ProductData(), "SELECT * FROM Products WHERE " + where, values );
+			return Fill( new ProductData(), "SELECT * FROM Products WHERE " + where, System.Array.ConvertAll( values, v => v is string s ? s.Replace( "\"\"", "\"" ) : v ) );
 		}
 
 		public ProductData GetDailyPickProductosByCategoryId( int categoryId )
