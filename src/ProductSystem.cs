@@ -20,9 +20,9 @@ namespace PryEcommerce.CapaNegocio
 				, ApplicationAssert.LineNumber
 				);
 			
-			using( Categories products = new Categories() )
+			using( Categories categories = new Categories() )
 			{
-				return products.GetCategories(categoryId);
+				return categories.GetCategories(categoryId);
 			}
 		}
 		public ProductData GetCategoryItems( int categoryId )
@@ -111,15 +111,15 @@ namespace PryEcommerce.CapaNegocio
 		}
 
 
-		public ProductData GetSearchItemsAsistent( string searchText1, int searchText2, int searchText3, int searchText4, int searchText5, int searchText6)
+		public ProductData GetSearchItemsAsistent( string searchText, int categoryId, int priceFrom, int priceTo, int ageFrom, int ageTo)
 		{
-			searchText1 = new StringBuilder(searchText1).Replace( "\"", "\"\"" ).ToString();
+			searchText = new StringBuilder(searchText).Replace( "\"", "\"\"" ).ToString();
 			ProductData items=null;
 
 			using( Products products = new Products() )
 			{
 			
-				items= products.GetProductsByAsistent( searchText1, searchText2, searchText3, searchText4, searchText5, searchText6);
+				items= products.GetProductsByAsistent( searchText, categoryId, priceFrom, priceTo, ageFrom, ageTo);
 				 
 			}
 			return items;
