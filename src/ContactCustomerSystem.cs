@@ -79,8 +79,8 @@ namespace PryEcommerce.CapaNegocio
 		public bool CreateContactCustomer(int VarPkId, string VarNameList, string VarNameContact, string VarFecha, string VarMotivo, string VarDiasantes, out ContactCustomerData contactcustData)
 		{
 			contactcustData = new ContactCustomerData();
-			DataTable customers = contactcustData.Tables["ContactReminder"];
-			DataRow row = customers.NewRow();
+			DataTable reminders = contactcustData.Tables["ContactReminder"];
+			DataRow row = reminders.NewRow();
 			row["PKId"] = VarPkId;
 			row["ListName"] = VarNameList;
 			row["Name"] = VarNameContact;
@@ -88,7 +88,7 @@ namespace PryEcommerce.CapaNegocio
 			row["CauseRemind"] = VarMotivo;
 			row["DayToRemind"] = VarDiasantes;
 
-			customers.Rows.Add( row );
+			reminders.Rows.Add( row );
 
 			return new ContactCustomer().Insert(contactcustData);
 		}

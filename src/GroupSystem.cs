@@ -45,29 +45,29 @@ namespace PryEcommerce.CapaNegocio
 		public DataSet VerificaGroupbyId(int IdGrupo)
 		{
 
-			DataSet dsCustomer;
+			DataSet dsGroup;
 			// Retrieve the data
 			using( Customers customer = new Customers() )
 			{
-				dsCustomer = customer.Load2CustomerByIdGroup( IdGrupo);
+				dsGroup = customer.Load2CustomerByIdGroup( IdGrupo);
 			}
 			
 			// Validate the data
-			DataRowCollection rows = dsCustomer.Tables[0].Rows;
+			DataRowCollection rows = dsGroup.Tables[0].Rows;
 
-			if( rows.Count == 1  ) return dsCustomer;
+			if( rows.Count == 1  ) return dsGroup;
 			else return null;
 
 		}
 
-		public bool UpdateGroup( GroupData customer )
+		public bool UpdateGroup( GroupData group )
 		{
-			ApplicationAssert.CheckCondition( customer != null
+			ApplicationAssert.CheckCondition( group != null
 				, "Customeres are required"
 				, ApplicationAssert.LineNumber
 				);		
 
-			return new Group().Update(customer);		
+			return new Group().Update(group);		
 		}
 
 
