@@ -97,7 +97,6 @@ namespace PryEcommerce.CapaNegocio
 			DataRow row = customers.NewRow();
 			row["Email"] = emailAddress;
 			string pwdEncr = MetsCrypDecryp.EncryptarValorPassword(emailAddress,password);
-			string pwdRpt = MetsCrypDecryp.DeEncryptarValorPassword(emailAddress,pwdEncr);
 			row["Password"] = pwdEncr;
 			row["Name"] = name;
 			row["Address"] = address;
