@@ -4,7 +4,7 @@ namespace PryEcommerce.AccesoDatos
 {
 	public class Products : DataAccess
 	{
-		// quotes come doubled
+		// the facade doubles quotes for SQL text; parameters take them single
 		ProductData Select( string where, params object[] values )
 		{
 			return Fill( new ProductData(), "SELECT * FROM Products WHERE " + where, System.Array.ConvertAll( values, v => v is string s ? s.Replace( "\"\"", "\"" ) : v ) );
